@@ -1,0 +1,32 @@
+using UnityEngine;
+
+
+public class DestroyTraffic : MonoBehaviour 
+{
+
+	public Transform player;
+	private float distP;
+	public float distanceFromPlayer=20f;
+	
+	
+	void Start () 
+	{
+		player = GameObject.Find ("DistanceCalculator").transform;
+	}
+	
+	void FixedUpdate () 
+	{
+		if (player != null)
+		{
+			distP = Vector3.Distance(transform.position, player.transform.position);
+		}
+		if(distP<distanceFromPlayer)
+		{
+			print(" Destroy Traffic Working");
+			Destroy(gameObject);
+			LaneWiseSpawnTraffic.NoOfVehiclesOnRoad--;
+			
+		}
+	}
+	
+}
