@@ -45,6 +45,7 @@ public class GameController : MonoBehaviour
 		if (loadtimer) 
 		{
 			//if level timer is not valid pause the level
+			TimeCounter ();
 		}
 		else
 		{

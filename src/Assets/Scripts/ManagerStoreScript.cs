@@ -15,6 +15,6 @@ public class ManagerStoreScript : MonoBehaviour {
 
 	 public  void Play ()
 	{
-		
+		Application.LoadLevel ("Level1NewEnv");
 	}
 }

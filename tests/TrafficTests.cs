@@ -1,0 +1,131 @@
+using UnityEngine;
+using Xunit;
+
+public class TrafficTests : GameTest
+{
+	public TrafficTests()
+	{
+		Levels.Box("Rider", "playerFatGuy", new Vector3(-16, 0.5f, 0), new Vector3(1, 2, 2));
+	}
+
+	static AITrafficMove Car(float x, float z)
+	{
+		GameObject car = Levels.Car();
+		car.transform.position = new Vector3(x, 5, z);
+		return car.GetComponent<AITrafficMove>();
+	}
+
+	static GameObject Block(float x, float z, string tag = "Untagged")
+	{
+		return Levels.Box("Block", tag, new Vector3(x, 5, z), new Vector3(2, 2, 4));
+	}
+
+	[Fact]
+	public void CarDrivesForwardBySpeed()
+	{
+		Transform car = Car(-18, 50).transform;
+		Run(1);
+		Assert.Equal(85, car.position.z, 1);
+		Assert.Equal(-18, car.position.x);
+	}
+
+	[Fact]
+	public void CarBlockedAheadAndOnBothSidesStandsStillUntilOneSecondAfter()
+	{
+		Transform car = Car(-18, 50).transform;
+		GameObject ahead = Block(-18, 60, "Hurdels");
+		Block(-22, 50);
+		Block(-14, 50);
+		Run(0.02f);
+		Assert.Equal(50, car.position.z);
+		Object.Destroy(ahead);
+		Run(0.9f);
+		Assert.Equal(50, car.position.z);
+		Run(0.2f);
+		Assert.True(car.position.z > 50);
+	}
+
+	[Fact]
+	public void CarBlockedAheadWithOneSideFreeOnlyLogs()
+	{
+		Transform car = Car(-18, 50).transform;
+		Block(-18, 60, "Traffic");
+		Block(-14, 50);
+		Run(0.02f);
+		Assert.Equal(50.7, car.position.z, 1);
+		Assert.Contains("Left Before HornListener", log.ToString());
+	}
+
+	[Fact]
+	public void CarFarFromTheRiderLeavesTheRoad()
+	{
+		Car(-18, 600);
+		LaneWiseSpawnTraffic.NoOfVehiclesOnRoad = 4;
+		Run(0.02f);
+		Assert.Null(GameObject.Find("Car"));
+		Assert.Equal(3, LaneWiseSpawnTraffic.NoOfVehiclesOnRoad);
+	}
+
+	[Fact]
+	public void CarPicksUpAPowerCube()
+	{
+		Car(-18, 50);
+		Levels.Box("Cube", "PowerCube", new Vector3(-18, 5, 55), new Vector3(1, 1, 1), true);
+		Run(0.5f);
+		Assert.Null(GameObject.Find("Cube"));
+	}
+
+	[Fact]
+	public void DestroyTrafficGoesWithinTwentyOfTheDistanceCalculator()
+	{
+		new GameObject("DistanceCalculator");
+		Levels.Add<DestroyTraffic>("Near").transform.position = new Vector3(0, 0, 10);
+		Levels.Add<DestroyTraffic>("Far").transform.position = new Vector3(0, 0, 30);
+		LaneWiseSpawnTraffic.NoOfVehiclesOnRoad = 4;
+		Run(0.02f);
+		Assert.Null(GameObject.Find("Near"));
+		Assert.NotNull(GameObject.Find("Far"));
+		Assert.Equal(3, LaneWiseSpawnTraffic.NoOfVehiclesOnRoad);
+	}
+
+	[Fact]
+	public void HornedCarWithTheRightBlockedSignalsAndSlidesOneLaneLeft()
+	{
+		AITrafficMove car = Car(-18, 50);
+		Block(-14, 50);
+		Run(0.02f);
+		car.Horn_Listner();
+		Assert.True(car.IndicatorLeft.activeSelf);
+		Run(2);
+		Assert.InRange(car.transform.position.x, -22.7f, -22.5f);
+		Assert.False(car.IndicatorLeft.activeSelf);
+		car.Horn_Listner();
+		Run(2);
+		Assert.InRange(car.transform.position.x, -22.7f, -22.5f);
+	}
+
+	[Fact]
+	public void HornedCarWithTheLeftBlockedSlidesOneLaneRight()
+	{
+		AITrafficMove car = Car(-18, 50);
+		Block(-22, 50);
+		Run(0.02f);
+		car.Horn_Listner();
+		Assert.True(car.IndecatorRight.activeSelf);
+		Run(2);
+		Assert.InRange(car.transform.position.x, -13.7f, -13.3f);
+	}
+
+	[Fact]
+	public void HornedCarWithBothSidesBlockedKeepsItsLane()
+	{
+		AITrafficMove car = Car(-18, 50);
+		Block(-22, 50);
+		Block(-14, 50);
+		Run(0.02f);
+		car.Horn_Listner();
+		Run(2);
+		Assert.Equal(-18, car.transform.position.x);
+		Assert.False(car.IndicatorLeft.activeSelf || car.IndecatorRight.activeSelf);
+	}
+}
