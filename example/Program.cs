@@ -22,7 +22,9 @@ while (Time.time < start + 35)
 	if (Time.time >= nextLine)
 	{
 		nextLine += 1;
-		Debug.Log(Application.loadedLevelName + ": rider at z " + rider.position.z.ToString("f0") + ", cars on the road " + LaneWiseSpawnTraffic.NoOfVehiclesOnRoad + ", " + game.lblTimer.text + ", health " + health.fillAmount.ToString("f3"));
+		GameObject car = GameObject.FindWithTag("Traffic");
+		string carAt = car == null ? "" : " (one at z " + car.transform.position.z.ToString("f0") + ")";
+		Debug.Log(Application.loadedLevelName + ": rider at z " + rider.position.z.ToString("f0") + ", cars on the road " + LaneWiseSpawnTraffic.NoOfVehiclesOnRoad + carAt + ", " + game.lblTimer.text + ", health " + health.fillAmount.ToString("f3"));
 	}
 	if (!pausedOnce && Time.time > start + 12)
 	{

@@ -159,6 +159,7 @@ public class LevelTests : GameTest
 		game.NextLevelCompleted();
 		Run(0.02f);
 		Assert.Same(game, Find<GameController>("GameController"));
+		Assert.DoesNotContain("Error", log.ToString());
 		Engine.AddLevel("Level2", () => { });
 		game.NextLevelCompleted();
 		Run(0.02f);

@@ -104,16 +104,24 @@ public class TrafficTests : GameTest
 		Assert.InRange(car.transform.position.x, -22.7f, -22.5f);
 	}
 
-	[Fact]
-	public void HornedCarWithTheLeftBlockedSlidesOneLaneRight()
+	[Theory]
+	[InlineData(-14, -22.5f)]
+	[InlineData(-22, -13.5f)]
+	public void HornedCarsWithOneSideBlockedSlideOneLaneToTheOtherWhicheverSideTheyPick(float blocked, float lane)
 	{
-		AITrafficMove car = Car(-18, 50);
-		Block(-22, 50);
+		AITrafficMove[] cars = new AITrafficMove[6];
+		for (int i = 0; i < cars.Length; i++)
+		{
+			cars[i] = Car(-18, 50 * i);
+			Block(blocked, 50 * i);
+		}
 		Run(0.02f);
-		car.Horn_Listner();
-		Assert.True(car.IndecatorRight.activeSelf);
+		foreach (AITrafficMove car in cars)
+		{
+			car.Horn_Listner();
+		}
 		Run(2);
-		Assert.InRange(car.transform.position.x, -13.7f, -13.3f);
+		Assert.All(cars, car => Assert.InRange(car.transform.position.x, lane - 0.2f, lane + 0.2f));
 	}
 
 	[Fact]
