@@ -15,7 +15,7 @@ Image health = GameObject.Find("GreenBar").GetComponent<Image>();
 float start = Time.time;
 float nextLine = start;
 bool pausedOnce = false;
-while (Time.time < start + 35)
+while (game.lblTimer.text != "Time's Up")
 {
 	rider.Translate(Vector3.forward * 60 * Time.deltaTime);
 	Engine.Frame();
@@ -38,7 +38,7 @@ while (Time.time < start + 35)
 		game.ResumeLevelPause();
 	}
 }
-Debug.Log("Power-ups taken: " + (GameObject.Find("PowerUp1") == null) + " and " + (GameObject.Find("PowerUp2") == null) + ", shield vehicle at z " + GameObject.Find("ShieldVehicle").transform.position.z);
+Debug.Log(game.lblTimer.text + ": timeScale " + Time.timeScale + ". Power-ups taken: " + (GameObject.Find("PowerUp1") == null) + " and " + (GameObject.Find("PowerUp2") == null) + ", shield vehicle at z " + GameObject.Find("ShieldVehicle").transform.position.z);
 
 game.GoToMenu();
 Engine.Frame();

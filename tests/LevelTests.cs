@@ -76,6 +76,7 @@ public class LevelTests : GameTest
 		Run(28.6f);
 		Assert.Equal("Time's Up", game.lblTimer.text);
 		Assert.True(game.pausePanel.activeSelf);
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]
@@ -90,6 +91,10 @@ public class LevelTests : GameTest
 		string shown = game.lblTimer.text;
 		Run(1);
 		Assert.Equal(shown, game.lblTimer.text);
+		game.ResumeLevelPause();
+		game.loadtimer = false;
+		Run(0.04f);
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]
@@ -150,6 +155,15 @@ public class LevelTests : GameTest
 			Run(0.02f);
 			Assert.Equal(level, Application.loadedLevelName);
 			Assert.NotSame(before, GameObject.Find("GameController"));
+		}
+		foreach (Action<GameController> fromPausePanel in new Action<GameController>[] { g => g.LoadLevelPause(), g => g.GoToMenu() })
+		{
+			Load("Level1NewEnv");
+			game = Find<GameController>("GameController");
+			game.pausePress();
+			fromPausePanel(game);
+			Run(0.02f);
+			Assert.False(AudioListener.pause);
 		}
 	}
 

@@ -38,6 +38,9 @@ public class SpawnerTests : GameTest
 		Renderer bike = Find<Renderer>("Bike");
 		spawner.Hidden(true, 0);
 		Assert.False(bike.enabled);
+		bike.enabled = true;
+		Run(0.2f);
+		Assert.False(bike.enabled);
 		spawner.Hidden(false, 0);
 		Assert.True(bike.enabled);
 	}

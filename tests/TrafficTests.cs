@@ -24,9 +24,11 @@ public class TrafficTests : GameTest
 	public void CarDrivesForwardBySpeed()
 	{
 		Transform car = Car(-18, 50).transform;
+		Transform carRightOfZero = Car(18, 50).transform;
 		Run(1);
 		Assert.Equal(85, car.position.z, 1);
 		Assert.Equal(-18, car.position.x);
+		Assert.Equal(18, carRightOfZero.position.x);
 	}
 
 	[Fact]
@@ -61,7 +63,7 @@ public class TrafficTests : GameTest
 	{
 		Car(-18, 600);
 		LaneWiseSpawnTraffic.NoOfVehiclesOnRoad = 4;
-		Run(0.02f);
+		Engine.Frame(2);
 		Assert.Null(GameObject.Find("Car"));
 		Assert.Equal(3, LaneWiseSpawnTraffic.NoOfVehiclesOnRoad);
 	}
@@ -82,7 +84,7 @@ public class TrafficTests : GameTest
 		Levels.Add<DestroyTraffic>("Near").transform.position = new Vector3(0, 0, 10);
 		Levels.Add<DestroyTraffic>("Far").transform.position = new Vector3(0, 0, 30);
 		LaneWiseSpawnTraffic.NoOfVehiclesOnRoad = 4;
-		Run(0.02f);
+		Engine.Frame(2);
 		Assert.Null(GameObject.Find("Near"));
 		Assert.NotNull(GameObject.Find("Far"));
 		Assert.Equal(3, LaneWiseSpawnTraffic.NoOfVehiclesOnRoad);
@@ -122,6 +124,7 @@ public class TrafficTests : GameTest
 		}
 		Run(2);
 		Assert.All(cars, car => Assert.InRange(car.transform.position.x, lane - 0.2f, lane + 0.2f));
+		Assert.All(cars, car => Assert.False(car.IndicatorLeft.activeSelf || car.IndecatorRight.activeSelf));
 	}
 
 	[Fact]

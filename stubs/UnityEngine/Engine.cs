@@ -65,9 +65,9 @@ namespace UnityEngine
 			keys.Add(key);
 		}
 
-		public static void Frame()
+		public static void Frame(int fixedSteps = 1)
 		{
-			Time.deltaTime = FrameTime * Time.timeScale;
+			Time.deltaTime = FrameTime * fixedSteps * Time.timeScale;
 			now += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken))
 			{
@@ -79,8 +79,11 @@ namespace UnityEngine
 				b.started = true;
 				Send(b, "Start");
 			}
-			SendAll("FixedUpdate");
-			Contacts();
+			for (int i = 0; i < fixedSteps; i++)
+			{
+				SendAll("FixedUpdate");
+				Contacts();
+			}
 			SendAll("Update");
 			foreach (Call call in calls.Where(c => c.due <= now + 1e-4).OrderBy(c => c.due).ToList())
 			{
@@ -126,7 +129,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Behaviours()
 		{
-			return Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+			return scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
 		}
 
 		static void SendAll(string message)

@@ -146,7 +146,7 @@ public class AITrafficMove : MonoBehaviour
 				Debug.Log ("hello Move Left Is working");
 				}
 
-		if (transform.position.x > targetpositionx) 
+		if (MoveLeft && transform.position.x > targetpositionx) 
 					{
 							
 										{
@@ -156,7 +156,7 @@ public class AITrafficMove : MonoBehaviour
 				
 					} 
 
-					else 
+					else if (MoveLeft)
 					{
 		
 						IndicatorLeft.SetActive(false);
@@ -186,6 +186,7 @@ public class AITrafficMove : MonoBehaviour
 
 			Debug.Log ("AITrafficMove Destroy Traffic Working");
 			Destroy(gameObject);//destroys traffic  if distance from player is more than varibale distanceFromPlayer......hence no need ot update it each frame .....
+			enabled = false;
 			LaneWiseSpawnTraffic.NoOfVehiclesOnRoad--;
 
 		}

@@ -24,6 +24,7 @@ public class DestroyTraffic : MonoBehaviour
 		{
 			print(" Destroy Traffic Working");
 			Destroy(gameObject);
+			enabled = false;
 			LaneWiseSpawnTraffic.NoOfVehiclesOnRoad--;
 			
 		}

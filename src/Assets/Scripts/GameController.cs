@@ -52,7 +52,7 @@ public class GameController : MonoBehaviour
 			Time.timeScale = 0;
 		}
 
-		if (paused) {
+		if (paused || !loadtimer) {
 			Time.timeScale = 0;
 		} else {
 			Time.timeScale = 1;
@@ -77,6 +77,7 @@ public class GameController : MonoBehaviour
 		if((timeleft < 1))
 		{
 			lblTimer.text = "Time's Up";
+			paused = true;
 			pausePanel.SetActive(true);
 		}
 	}
@@ -90,6 +91,7 @@ public class GameController : MonoBehaviour
 	}
 	public void GoToMenu()
 	{
+		AudioListener.pause = false;
 		Application.LoadLevel ("MenuScene");
 	}
 
@@ -138,6 +140,7 @@ public class GameController : MonoBehaviour
 	{
 		//Setactive statecharges to false  here to remove panal ignore it
 		pausePanel.SetActive (false);
+		AudioListener.pause = false;
 		
 		Application.LoadLevel(Application.loadedLevel);
 	}

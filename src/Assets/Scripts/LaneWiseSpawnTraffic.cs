@@ -27,6 +27,8 @@ public class LaneWiseSpawnTraffic : MonoBehaviour
 	
 	float GapBetweenCars = 100;
 	float MaxGap;
+	bool hiddenValue;
+	int hiddenCount;
 	
 	
 	// Use this for initialization
@@ -90,11 +92,14 @@ void VehivleInstantiate()
 		i++;
 		if (i <5)
 		{
-			Invoke ("Hidden (isHidden,i)",0.2f);
+			hiddenValue = isHidden;
+			hiddenCount = i;
+			Invoke ("HideMe",0.2f);
 		}
 	}
 	
 	void HideMe()
 	{
+		Hidden (hiddenValue, hiddenCount);
 	}
 }
