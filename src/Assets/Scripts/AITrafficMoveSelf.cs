@@ -55,7 +55,7 @@ public class AITrafficMoveSelf : MonoBehaviour {
 		
 		
 		
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	void GameOver()

@@ -40,7 +40,7 @@ public class LaneWiseSpawnTraffic : MonoBehaviour
 		NoOfVehiclesOnRoadenemy = 0;
 		NoOfVehiclesOnRoad = 0;
 		speed = 0;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		InvokeRepeating ("VehivleInstantiate",Spawningtime,Spawningtime);
 	}
 	
@@ -84,7 +84,7 @@ void VehivleInstantiate()
 
 	public void Hidden (bool isHidden,int i)
 	{
-		Renderer[] childeren = gameObject.GetComponentsInChildren <Renderer> () as Renderer[];
+		Renderer[] childeren = gameObject.GetComponentsInChildren <Renderer> ();
 		foreach (Renderer c in childeren) 
 		{
 			c.enabled = !isHidden;
