@@ -257,16 +257,16 @@ public class AITrafficMove : MonoBehaviour
 		Horn_Listner ();
 		Invoke ("AutoChangeLane",AutoChangeLaneTime);
 	}
-	bool ChangeLane (Vector3 RayCastDirection , bool R)//This function is  attached with Ray cast *****ITS CHANGE LANE MECHANISM
+	bool ChangeLane (Vector3 RayCastDirection , bool RightSide)//This function is  attached with Ray cast *****ITS CHANGE LANE MECHANISM
 	{
-		Vector3 Ray;
-		if (R == true)
+		Vector3 RayOrigin;
+		if (RightSide == true)
 		{
-			Ray = new Vector3((transform.position.x+1.5f),transform.position.y+0.8f,transform.position.z);		
+			RayOrigin = new Vector3((transform.position.x+1.5f),transform.position.y+0.8f,transform.position.z);		
 		}
 		else
 		{
-			Ray = new Vector3((transform.position.x-1.5f),transform.position.y+0.8f,transform.position.z);
+			RayOrigin = new Vector3((transform.position.x-1.5f),transform.position.y+0.8f,transform.position.z);
 		}
 		ForwardRayCast = transform.TransformDirection (RayCastDirection);
 		LeftRay = Quaternion.AngleAxis (-60, new Vector3(0,1,0))*ForwardRayCast;
@@ -275,16 +275,16 @@ public class AITrafficMove : MonoBehaviour
 		RightRay5 = Quaternion.AngleAxis (25, new Vector3(0,1,0))*ForwardRayCast;
 		LeftRay10 = Quaternion.AngleAxis (45, new Vector3(0,1,0))*ForwardRayCast;
 		RightRay10 = Quaternion.AngleAxis (60, new Vector3(0,1,0))*ForwardRayCast;
-		Debug.DrawRay (Ray, ForwardRayCast*7, Color.yellow); 
-		Debug.DrawRay ((Ray), LeftRay*9, Color.yellow);
-		Debug.DrawRay ((Ray), RightRay*7, Color.yellow); 
-		Debug.DrawRay ((Ray), LeftRay5*7, Color.yellow);
-		Debug.DrawRay ((Ray), RightRay5*7, Color.yellow);
-		Debug.DrawRay ((Ray), LeftRay10*7, Color.yellow);
-		Debug.DrawRay ((Ray), RightRay10*9, Color.yellow);
+		Debug.DrawRay (RayOrigin, ForwardRayCast*7, Color.yellow); 
+		Debug.DrawRay ((RayOrigin), LeftRay*9, Color.yellow);
+		Debug.DrawRay ((RayOrigin), RightRay*7, Color.yellow); 
+		Debug.DrawRay ((RayOrigin), LeftRay5*7, Color.yellow);
+		Debug.DrawRay ((RayOrigin), RightRay5*7, Color.yellow);
+		Debug.DrawRay ((RayOrigin), LeftRay10*7, Color.yellow);
+		Debug.DrawRay ((RayOrigin), RightRay10*9, Color.yellow);
 
 
-		if (!Physics.Raycast (Ray, ForwardRayCast, 6) &&!Physics.Raycast ((Ray), LeftRay, 9) &&!Physics.Raycast ((Ray), RightRay, 6)&&!Physics.Raycast ((Ray), LeftRay5, 6)&&!Physics.Raycast ((Ray), RightRay5, 6)&&!Physics.Raycast ((Ray), LeftRay10, 6)&&!Physics.Raycast ((Ray), RightRay10, 9)) 
+		if (!Physics.Raycast (RayOrigin, ForwardRayCast, 6) &&!Physics.Raycast ((RayOrigin), LeftRay, 9) &&!Physics.Raycast ((RayOrigin), RightRay, 6)&&!Physics.Raycast ((RayOrigin), LeftRay5, 6)&&!Physics.Raycast ((RayOrigin), RightRay5, 6)&&!Physics.Raycast ((RayOrigin), LeftRay10, 6)&&!Physics.Raycast ((RayOrigin), RightRay10, 9)) 
 		{
 			return true;
 		}
