@@ -134,8 +134,8 @@ public class AITrafficMoveSelf : MonoBehaviour {
 		else if (other.gameObject.tag == "PowerUp2") 
 		{
 			
-			GameObject Spectrum = (GameObject)Instantiate (ShieldVehicle, transform.position, Quaternion.identity);
-			Spectrum.transform.position=new Vector3(transform.position.x, 0 , transform.position.z+20); 
+			GameObject Shield = (GameObject)Instantiate (ShieldVehicle, transform.position, Quaternion.identity);
+			Shield.transform.position=new Vector3(transform.position.x, 0 , transform.position.z+20); 
 			Destroy(other.gameObject);
 		}
 		if (other.gameObject.tag == "Traffic") 
