@@ -14,7 +14,7 @@ public class MenuScript : MonoBehaviour
 	public GameObject btnSetting;
 	private bool breath;
 	public Image timecicrleimage;
-	private float temp;
+	private float fillStep;
 	public Animator anim;
 	private bool open;
 	
@@ -39,7 +39,7 @@ public class MenuScript : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		temp = 0.009f;
+		fillStep = 0.009f;
 	}
 	
 	// Update is called once per frame
@@ -56,7 +56,7 @@ public class MenuScript : MonoBehaviour
 		if (breath) {
 			
 			if (timecicrleimage.GetComponent<Image> ().fillAmount != 0) {
-				timecicrleimage.GetComponent<Image> ().fillAmount -= temp;
+				timecicrleimage.GetComponent<Image> ().fillAmount -= fillStep;
 			}
 			
 			if (timecicrleimage.GetComponent<Image>().fillAmount == 0) {
